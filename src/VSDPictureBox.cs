@@ -161,7 +161,7 @@ namespace com.quavanex.alsavel.codegen.Infra.Interfaces
       if (_testService != null)
       {
         // Drag leave has no event data, so null is recorded as the single argument.
-        _testService.RecordEvent("OnDragLeave", null);
+        _testService.RecordEvent("OnDragLeave", (object)null);
       }
 
       base.OnDragLeave(e);
