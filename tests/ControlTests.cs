@@ -117,8 +117,8 @@ namespace com.quavanex.alsavel.codegen.Infra.Interfaces.Tests
 
       String[] names = {"OnDragEnter", "OnDragOver", "OnDragDrop", "OnDragLeave"};
       Assert.Equal(names, _recorder.Names);
-      Assert.Equal(new object[] {drag}, _recorder.Arguments[2]);
-      Assert.Equal(new object[] {null}, _recorder.Arguments[3]);
+      object[] sent = {drag};
+      Assert.Equal(new[] {sent, sent, sent, new object[] {null}}, _recorder.Arguments);
 
       _raised.Clear();
       for (int i = 0; i < 4; i++)
