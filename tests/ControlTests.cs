@@ -97,13 +97,13 @@ namespace com.quavanex.alsavel.codegen.Infra.Interfaces.Tests
       Assert.Equal(_mouseNames, _recorder.Names);
       Assert.Empty(_raised);
 
-      for (int i = 0; i < 3; i++)
+      for (int i = 0; i < _mouseNames.Length; i++)
       {
         Recorder.Call(_box, _recorder.Names[i], _recorder.Arguments[i]);
       }
 
       Assert.Equal(_mouseNames, _raised);
-      Assert.Equal(3, _recorder.Names.Count);
+      Assert.Equal(_mouseNames.Length, _recorder.Names.Count);
     }
 
     [Fact]
@@ -121,7 +121,7 @@ namespace com.quavanex.alsavel.codegen.Infra.Interfaces.Tests
       Assert.Equal(new[] {sent, sent, sent, new object[] {null}}, _recorder.Arguments);
 
       _raised.Clear();
-      for (int i = 0; i < 4; i++)
+      for (int i = 0; i < names.Length; i++)
       {
         Recorder.Call(_box, _recorder.Names[i], _recorder.Arguments[i]);
       }
